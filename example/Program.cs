@@ -32,8 +32,8 @@ public static class Engine
         string arg = words.Length > 1 ? words[1] : null;
         Type type = typeof(IntroScene).Assembly.GetType(target[0]);
         Component component = type == null ? null : (Component) UnityEngine.Object.FindObjectOfType(type);
-        if (words[0] == "wait" && arg != null)
-            for (float end = Time.time + float.Parse(arg, CultureInfo.InvariantCulture); Time.time < end - step / 2; )
+        if (words[0] == "wait" && float.TryParse(arg, CultureInfo.InvariantCulture, out float seconds))
+            for (float end = Time.time + seconds; Time.time < end - step / 2; )
                 frame();
         else if (words[0] == "load" && arg != null)
         {
