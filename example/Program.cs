@@ -30,8 +30,6 @@ public static class Engine
     {
         string[] words = line.Trim().Split(' ', 2), target = words[0].Split('.');
         string arg = words.Length > 1 ? words[1] : null;
-        Type type = typeof(IntroScene).Assembly.GetType(target[0]);
-        Component component = type == null ? null : (Component) UnityEngine.Object.FindObjectOfType(type);
         if (words[0] == "wait" && float.TryParse(arg, CultureInfo.InvariantCulture, out float seconds))
             for (float end = Time.time + seconds; Time.time < end - step / 2; )
                 frame();
@@ -40,7 +38,8 @@ public static class Engine
             Application.LoadLevel(arg);
             built = null;
         }
-        else if (component != null && target.Length == 2)
+        else if (target.Length == 2 && typeof(IntroScene).Assembly.GetType(target[0]) is Type type
+            && UnityEngine.Object.FindObjectOfType(type) is Component component)
             component.gameObject.SendMessage(target[1], arg);
         else
             Console.WriteLine("nothing answers " + line);
@@ -171,10 +170,11 @@ public static class Engine
         foreach (GameObject o in GameObject.scene)
         {
             Image image = o.GetComponent<Image>();
+            Text text = o.GetComponent<Text>();
             Animator animator = o.GetComponent<Animator>();
             Console.WriteLine("  " + o.name + " " + o.transform.position
                 + (image == null ? "" : " sprite " + image.sprite?.name + (image.enabled ? "" : " hidden") + " alpha " + image.color.a)
-                + (o.GetComponent<Text>() == null ? "" : " text " + o.GetComponent<Text>().text)
+                + (text == null ? "" : " text " + text.text)
                 + (animator == null ? "" : (animator.state == kick ? " Kick" : " Idle") + " collider " + o.GetComponent<BoxCollider2D>().size));
         }
     }
