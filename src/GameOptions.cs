@@ -6,6 +6,7 @@ public class GameOptions : MonoBehaviour {
     public AudioClip blastBonus;
     public GameObject[] players;
     private int chosenPlayer;
+    private static GameOptions instance;
 	void Start () {
         // Defaults to 0 when no character was chosen. The value indexes both players and
         // BgChanger.backgrounds.
@@ -38,7 +39,9 @@ public class GameOptions : MonoBehaviour {
 
     void Awake()
     {
-        // Kept alive across scene loads.
+        // Kept alive across scene loads; the one kept from the round before is dropped.
+        if (instance != null) Destroy(instance.gameObject);
+        instance = this;
         DontDestroyOnLoad(transform.gameObject);
     }
 

@@ -139,6 +139,8 @@ public class GameTests
         PlayerPrefs.SetInt("player", 1);
         Assert.Contains("sound: press", run("GameOver.startGame"));
         Assert.Equal("player1(Clone)", GameObject.FindWithTag("Player").name);
+        run("load GameOver", "GameOver.startGame");
+        Assert.Single(GameObject.scene, o => o.name == "GameOptions");
         run("load GameOver", "GameOver.choosePlayer");
         Assert.Equal("ChooseCharacter", Application.loadedLevelName);
     }
