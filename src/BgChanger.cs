@@ -7,7 +7,7 @@ public class BgChanger : MonoBehaviour
 
     public void setBackground(int num)
     {
-        Image background = (Image) this.GetComponent<Image>();
+        Image background = this.GetComponent<Image>();
         background.sprite = backgrounds[num];
 
         // Only background 0 hides the Foco1 and Foco2 lights. Other backgrounds leave them as they

@@ -13,7 +13,7 @@ public class GameOver : MonoBehaviour {
 	    //get references to score 
         Text score= GameObject.Find("score").GetComponent<Text>();
         Text highscore = GameObject.Find("highscore").GetComponent<Text>();
-        int scoreGame = PlayerPrefs.GetInt("score"); ;
+        int scoreGame = PlayerPrefs.GetInt("score");
         int highscoreGame = PlayerPrefs.GetInt("highscore");
         score.text = scoreGame.ToString();
         // The high score is updated and saved before it is shown, so a new record displays at
