@@ -35,8 +35,8 @@ public class EnemySpawn : MonoBehaviour {
         Debug.Log("enemies: " + enemies.Length);
         for(int i = 0; i < enemies.Length;i++)
         {
-            enemyController entemy = enemies[i].GetComponent<enemyController>();
-            entemy.getHit();
+            enemyController target = enemies[i].GetComponent<enemyController>();
+            target.getHit();
         }
         pc.superPower(false);
         // Score rises by the number of enemies hit at once. For example, 5 on screen gives
@@ -52,18 +52,18 @@ public class EnemySpawn : MonoBehaviour {
         {
             if (Time.time > createNext)
             {
-                // num only picks the spawn side. The prefab comes from numEnemy, which was set on
+                // side only picks where it spawns. The prefab comes from numEnemy, which was set on
                 // the previous spawn.
-                int num = Random.Range(0, enemy.Length);
+                int side = Random.Range(0, enemy.Length);
                 Vector2 spawnpoint = initSpawn;
-                if (num == 1 && SpawnFromRight)
+                if (side == 1 && SpawnFromRight)
                 {
                     spawnpoint = initSpawn2;
                 }
                 
                 GameObject clone = Instantiate(enemy[numEnemy], spawnpoint, Quaternion.identity) as GameObject;
                 clone.tag = "Enemy";
-                enemyController enemy2 = clone.GetComponent<enemyController>();
+                enemyController spawned = clone.GetComponent<enemyController>();
                 
 
                 enemyCounter++;
@@ -73,47 +73,47 @@ public class EnemySpawn : MonoBehaviour {
                 {
                     freq = 0.3f;
                     numEnemy = Random.Range(0, enemy.Length);
-                    enemy2.setSpeed(3f);
+                    spawned.setSpeed(3f);
                 }
                 else if (enemyCounter >= 40)
                 {
                     freq = 0.4f;
                     numEnemy = Random.Range(0, enemy.Length);
-                    enemy2.setSpeed(3f);
+                    spawned.setSpeed(3f);
                 }
                 else if (enemyCounter >= 30)
                 {
                     freq = 0.5f;
                     // The fixed indices 2 and 3 need enemy to hold at least four prefabs.
                     numEnemy = 2;
-                    enemy2.setSpeed(3f);
+                    spawned.setSpeed(3f);
 
                 }
                 else if (enemyCounter >= 20)
                 {
                     freq = 0.6f;
                     numEnemy = 3;
-                    enemy2.setSpeed(3f);
+                    spawned.setSpeed(3f);
 
                 }
                 else if (enemyCounter >= 10)
                 {
                     freq = 0.7f;
                     numEnemy = 1;
-                    enemy2.setSpeed(3f);
+                    spawned.setSpeed(3f);
 
                 }
                 else
                 {
                     freq = 0.8f;
                     numEnemy = 0;
-                    enemy2.setSpeed(2.5f);
+                    spawned.setSpeed(2.5f);
 
                 }
-                enemy2.walk();
-                if(num == 1 && SpawnFromRight)
+                spawned.walk();
+                if(side == 1 && SpawnFromRight)
                 {
-					enemy2.spawnRight();
+					spawned.spawnRight();
                 }
 
 
