@@ -9,7 +9,6 @@ public class IntroScene : MonoBehaviour {
 	/// </summary>
 	private bool usingSocial = true;
 	private bool hasAuthenticated = false;
-	private static System.Action<bool> hs;
 	// Use this for initialization
 	void Start () {
 		if (usingSocial) {
